@@ -135,6 +135,7 @@ public class AdsManager : MonoBehaviour
 
   private void Awake()
   {
+    CurrentInstance = this;
     var pluginClass = new AndroidJavaClass("com.crazy.stickman.Ads");
     invincible = pluginClass.CallStatic<bool>("isInvincible");
     

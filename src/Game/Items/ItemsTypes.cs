@@ -1,0 +1,7 @@
+namespace Game.Items
+{
+    public enum ItemsTypes
+    {
+        None
+    }
+}
