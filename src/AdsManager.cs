@@ -225,7 +225,7 @@ public class AdsManager : MonoBehaviour
 
   public static void showInters(string unit)
   {
-    var pluginClass = new AndroidJavaClass("com.crazy.stickman.Ads");
+    using var pluginClass = new AndroidJavaClass("com.crazy.stickman.Ads");
     pluginClass.CallStatic("showInterstitial", unit);
   }
 

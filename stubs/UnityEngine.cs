@@ -149,7 +149,7 @@ namespace UnityEngine
     }
 
     /// <summary>No Java side runs here: each call is written to standard output and answers default(T).</summary>
-    public class AndroidJavaClass
+    public class AndroidJavaClass : IDisposable
     {
         private readonly string className;
 
@@ -165,6 +165,10 @@ namespace UnityEngine
         {
             CallStatic(methodName, args);
             return default(T);
+        }
+
+        public void Dispose()
+        {
         }
     }
 }

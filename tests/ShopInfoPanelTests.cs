@@ -56,14 +56,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ChangeTextBlanksAVipBlurb()
+        public void ChangeTextBlanksAVipBlurbAndMatchesLongerKeysFirst()
         {
             var root = new GameObject("Root").transform;
             var blurb = Label(root, "Be a WIP and get more");
+            var baton = Label(root, "Baton");
+            var carHealth = Label(root, "CAR HEALTH");
 
             ShopInfoPanel.changeText(root);
 
             Assert.Equal("", blurb.text);
+            Assert.Equal("警棍", baton.text);
+            Assert.Equal("汽车健康", carHealth.text);
         }
 
         [Fact]

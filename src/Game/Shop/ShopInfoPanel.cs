@@ -61,12 +61,13 @@ namespace Game.Shop
         /// </summary>
         public static void changeText(Transform root){
 			DeepFindChild(root,"Level:","等级:");
+			DeepFindChild(root,"CAR HEALTH","汽车健康");
 			DeepFindChild(root,"Health","生命值");
 
 			//各种武器
 			DeepFindChild(root,"MeleeHit","近战打击");
-			DeepFindChild(root,"Bat","棒球棍");
 			DeepFindChild(root,"Baton","警棍");
+			DeepFindChild(root,"Bat","棒球棍");
 			DeepFindChild(root,"Golfclub","高尔夫球杆");
 
 			DeepFindChild(root,"Glock","格洛克");
@@ -85,15 +86,16 @@ namespace Game.Shop
 
 			DeepFindChild(root,"PKM","通用机枪");
 
+			DeepFindChild(root,"It's chopper baby","是直升机的宝宝");
 			DeepFindChild(root,"baby","宝贝");
 
 			DeepFindChild(root,"SPAS","弗兰基SPAS-12");
 
 			DeepFindChild(root,"Launcher","发射器");
-			DeepFindChild(root,"Explosion","爆炸");
 
 			DeepFindChild(root,"RPG","火箭筒");
 
+			DeepFindChild(root,"Flash Wings Hat","闪光的翅膀的帽子");
 			DeepFindChild(root,"FLASH","多轨道火箭筒");
 
 
@@ -128,7 +130,6 @@ namespace Game.Shop
 			DeepFindChild(root,"Cowboy Hat","牛仔帽");
 			DeepFindChild(root,"Yeehaa!","嘻哈!");
 
-			DeepFindChild(root,"Flash Wings Hat","闪光的翅膀的帽子");
 			DeepFindChild(root,"Need for speed, but no speed","需要速度，但没有速度");
 
 			DeepFindChild(root,"Football Helmet","橄榄球头盔");
@@ -212,9 +213,9 @@ namespace Game.Shop
 
 			DeepFindChild(root,"Grenade","手榴弹");
 
+			DeepFindChild(root,"Nigh Voltage Bettery","电池电压");
 			DeepFindChild(root,"Bettery","电池");
 
-			DeepFindChild(root,"Nigh Voltage Bettery","电池电压");
 
 
 
@@ -231,16 +232,16 @@ namespace Game.Shop
 			DeepFindChild(root,"Climb walls","极速攀爬");
 			DeepFindChild(root,"Climb the walls like a superhero","像超级英雄一样爬墙");
 
+			DeepFindChild(root,"Explosion on super landing","超级着陆爆炸");
 			DeepFindChild(root,"Super landing","超级着陆");
 			DeepFindChild(root,"Superhero landing mode!","超级英雄着陆模式!");
 
-			DeepFindChild(root,"Explosion on super landing","超级着陆爆炸");
 			DeepFindChild(root,"Explosion wave on landing.","着落时伴随爆炸，效果拔群");
+			DeepFindChild(root,"Explosion","爆炸");
 
 			//车型类
 			DeepFindChild(root,"DRIVING MAX SPEED","最高开车速度");
 			DeepFindChild(root,"CAR ACCELERATIONG","汽车加速");
-			DeepFindChild(root,"CAR HEALTH","汽车健康");
 
 			DeepFindChild(root,"Ambulance","救护车");
 			DeepFindChild(root,"You've got to be on time","你必须准时");
@@ -251,6 +252,7 @@ namespace Game.Shop
 			DeepFindChild(root,"Hummer","悍马");
 			DeepFindChild(root,"King of roads","在路上你就是王");
 
+			DeepFindChild(root,"Police jeep","警方吉普车");
 			DeepFindChild(root,"Jeep","吉普车");
 			DeepFindChild(root,"Super offroader","超级的越野车");
 
@@ -260,7 +262,6 @@ namespace Game.Shop
 			DeepFindChild(root,"Police car","警车");
 			DeepFindChild(root,"Chasing","和坏人展开追逐吧");
 
-			DeepFindChild(root,"Police jeep","警方吉普车");
 			DeepFindChild(root,"Hot pusuit","加强警车");
 
 			DeepFindChild(root,"Pregunta","兰博基尼");
@@ -282,17 +283,16 @@ namespace Game.Shop
 			DeepFindChild(root,"Fast and furious","速度与激情");
 
 			DeepFindChild(root,"Skull","假面骑士摩托车");
-			DeepFindChild(root,"It's chopper baby","是直升机的宝宝");
 
-			DeepFindChild(root,"Steam","蒸汽摩托车");
 			DeepFindChild(root,"Steampunk bike","蒸汽朋克自行车");
+			DeepFindChild(root,"Steam","蒸汽摩托车");
 
 			DeepFindChild(root,"RateSpace","极速摩托");
 
 			DeepFindChild(root,"ShadowFighter","阴影战斗机");
 
-			DeepFindChild(root,"Monster","怪物");
 			DeepFindChild(root,"Monster truck!You konw what it can","怪物卡车，你知道它能做什么");
+			DeepFindChild(root,"Monster","怪物");
 
 			DeepFindChild(root,"Mister Small","怪物卡车缩小版");
 
